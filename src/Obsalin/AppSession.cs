@@ -3,9 +3,6 @@
  * property a starting value, so callers can add to the lists and counters straight away without
  * null checks. SetData later swaps in whole result and log lists and stamps the time.
  */
-using ChoETL;
-using Obsalin.Shared.SharedEnums;
-using Serenity.Data;
 using System;
 using System.Collections.Generic;
 using static System.Net.WebRequestMethods;

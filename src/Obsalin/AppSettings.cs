@@ -5,8 +5,8 @@ namespace Obsalin
 
         public AppSettings()
         {
-            PhoneFormat = global::Module1.SERT("⮑⮽⮾⮽⮿⮰⮻⮳⯲⯺⯹⯧⯥⯻", 1463692242);
-            FilterPhoneInitial = global::Module1.SERT("硌", 1794013311);
+            PhoneFormat = global::StringCipher.Decode("⮑⮽⮾⮽⮿⮰⮻⮳⯲⯺⯹⯧⯥⯻", 1463692242);
+            FilterPhoneInitial = global::StringCipher.Decode("硌", 1794013311);
             IsSaveOnlyHasPhone = false;
             IntervalListMin = 1;
             IntervalListMax = 5;
@@ -14,7 +14,7 @@ namespace Obsalin
             IntervalNextPageMax = 5;
             IntervalDetailMin = 1;
             IntervalDetailMax = 5;
-            FilterUrls = global::Module1.SERT("", 1452395120);
+            FilterUrls = global::StringCipher.Decode("", 1452395120);
         }
 
 

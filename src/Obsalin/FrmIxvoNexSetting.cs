@@ -122,7 +122,7 @@ namespace Obsalin
                 Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
                 Session.Cfg.FilterUrls = FilterUrls.Text;
 
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ex)
             {
@@ -164,7 +164,7 @@ namespace Obsalin
 
             LblInterval.Text = ctc.Interval;
 
-            LblIntervalList.Text = ctc.GetDetail;
+            LblIntervalList.Text = ctc.GetList;
             LblIntervalNextPage.Text = ctc.NextPage;
             LblIntervalDetail.Text = ctc.GetDetail;
 

@@ -1,7 +1,6 @@
 /*
  * A plain pair of name and type strings, with no logic.
  */
-using Serenity.ComponentModel;
 using System;
 
 namespace Obsalin

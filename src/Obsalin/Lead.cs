@@ -1,0 +1,13 @@
+/*
+ * One collected lead: the ad's id and url and its seller's name and phone.
+ */
+namespace Obsalin
+{
+    public class Lead
+    {
+        public string Id { get; set; }
+        public string Name { get; set; }
+        public string Phone { get; set; }
+        public string Url { get; set; }
+    }
+}
