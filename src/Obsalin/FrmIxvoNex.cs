@@ -43,7 +43,10 @@ namespace Obsalin
             TxtLimit.Text = Session.TargetLimit.ToString();
             TxtKeyword.TextChanged += (s, e) => Session.SearchKeyword = TxtKeyword.Text;
             TxtLimit.TextChanged += (s, e) => Session.TargetLimit = int.TryParse(TxtLimit.Text, out var limit) ? limit : 0;
-            BtnOptions.Click += (s, e) => new FrmIxvoNexSetting(Session).ShowDialog();
+            BtnOptions.Click += (s, e) =>
+            {
+                using (var form = new FrmIxvoNexSetting(Session)) form.ShowDialog();
+            };
             // Closing the window (AppPlugin.Stop) ends a running collection.
             Disposed += (s, e) => Session.IsStopScroll = true;
             App.TranslateForms.Add(this);
