@@ -62,7 +62,7 @@ namespace Obsalin
             ClientSize = new Size(480, 450);
             Name = "FrmIxvoNexSetting";
 
-            Load += FrmInstagramSetting_Load;
+            Load += FrmIxvoNexSetting_Load;
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             FilterPhoneInitial.TextChanged += FilterPhoneInitial_TextChanged;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;
