@@ -30,17 +30,17 @@ namespace Obsalin
             LblInterval = new UILabel { Name = "LblInterval", Location = new Point(10, 160), Width = 200 };
             LblIntervalList = new UILabel { Name = "LblIntervalList", Location = new Point(25, 190), Width = 120 };
             IntervalListMin = new UITextBox { Name = "IntervalListMin", Location = new Point(150, 187), Width = 50 };
-            uiLabel11 = new UILabel { Name = "uiLabel11", Location = new Point(205, 190), Width = 15, Text = "~" };
+            LblIntervalListTo = new UILabel { Name = "LblIntervalListTo", Location = new Point(205, 190), Width = 15, Text = "~" };
             IntervalListMax = new UITextBox { Name = "IntervalListMax", Location = new Point(225, 187), Width = 50 };
             LblSecond1 = new UILabel { Name = "LblSecond1", Location = new Point(285, 190) };
             LblIntervalNextPage = new UILabel { Name = "LblIntervalNextPage", Location = new Point(25, 220), Width = 120 };
             IntervalNextPageMin = new UITextBox { Name = "IntervalNextPageMin", Location = new Point(150, 217), Width = 50 };
-            uiLabel7 = new UILabel { Name = "uiLabel7", Location = new Point(205, 220), Width = 15, Text = "~" };
+            LblIntervalNextPageTo = new UILabel { Name = "LblIntervalNextPageTo", Location = new Point(205, 220), Width = 15, Text = "~" };
             IntervalNextPageMax = new UITextBox { Name = "IntervalNextPageMax", Location = new Point(225, 217), Width = 50 };
             LblSecond2 = new UILabel { Name = "LblSecond2", Location = new Point(285, 220) };
             LblIntervalDetail = new UILabel { Name = "LblIntervalDetail", Location = new Point(25, 250), Width = 120 };
             IntervalDetailMin = new UITextBox { Name = "IntervalDetailMin", Location = new Point(150, 247), Width = 50 };
-            uiLabel1 = new UILabel { Name = "uiLabel1", Location = new Point(205, 250), Width = 15, Text = "~" };
+            LblIntervalDetailTo = new UILabel { Name = "LblIntervalDetailTo", Location = new Point(205, 250), Width = 15, Text = "~" };
             IntervalDetailMax = new UITextBox { Name = "IntervalDetailMax", Location = new Point(225, 247), Width = 50 };
             LblSecond3 = new UILabel { Name = "LblSecond3", Location = new Point(285, 250) };
 
@@ -54,8 +54,8 @@ namespace Obsalin
             FilterUrls = new UITextBox { Name = "FilterUrls", Location = new Point(10, 40), Size = new Size(440, 300), Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical };
 
             TabOptions.Controls.AddRange(new Control[] { LblOptions, BtnReset, IsSaveOnlyHasPhone, LblPhoneFormat, PhoneFormat, LblFilterPhoneInitial, FilterPhoneInitial, FilterPhoneInitialInfo,
-                LblInterval, LblIntervalList, IntervalListMin, uiLabel11, IntervalListMax, LblSecond1, LblIntervalNextPage, IntervalNextPageMin, uiLabel7, IntervalNextPageMax, LblSecond2,
-                LblIntervalDetail, IntervalDetailMin, uiLabel1, IntervalDetailMax, LblSecond3, LblLogin, LblUsername, Username, LblPassword, Password });
+                LblInterval, LblIntervalList, IntervalListMin, LblIntervalListTo, IntervalListMax, LblSecond1, LblIntervalNextPage, IntervalNextPageMin, LblIntervalNextPageTo, IntervalNextPageMax, LblSecond2,
+                LblIntervalDetail, IntervalDetailMin, LblIntervalDetailTo, IntervalDetailMax, LblSecond3, LblLogin, LblUsername, Username, LblPassword, Password });
             TabFilters.Controls.AddRange(new Control[] { LblFilterUrls, FilterUrls });
             Tab1.TabPages.AddRange(new[] { TabOptions, TabFilters });
             Controls.Add(Tab1);
