@@ -7,15 +7,15 @@ using System.Text;
 
 
 internal class StringCipher {
-	public static String Decode(String e, Int32 n) {
+	public static String Decode(String encoded, Int32 key) {
 		// Callers outside this assembly get null.
 		if (Assembly.GetExecutingAssembly().FullName != Assembly.GetCallingAssembly().FullName) {
 			return null;
 		}
-		var x = new StringBuilder();
-		for (var @by = 0; @by < e.Length; @by++) {
-			x.Append((Char)(e[@by] ^ n));
+		var decoded = new StringBuilder();
+		for (var i = 0; i < encoded.Length; i++) {
+			decoded.Append((Char)(encoded[i] ^ key));
 		}
-		return x.ToString();
+		return decoded.ToString();
 	}
 }
