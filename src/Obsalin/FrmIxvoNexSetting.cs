@@ -189,16 +189,16 @@ namespace Obsalin
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
                 if (!string.IsNullOrEmpty(PhoneFormat.Text) && string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
                 {
-                    var tmp = StringHelper.GetBetween(PhoneFormat.Text, "[", "XXXX");
+                    var prefix = StringHelper.GetBetween(PhoneFormat.Text, "[", "XXXX");
 
                     if (string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
                     {
-                        var x = FilterPhoneInitial.Text.Split(new string[] { "][" }, StringSplitOptions.None);
+                        var initials = FilterPhoneInitial.Text.Split(new string[] { "][" }, StringSplitOptions.None);
                         List<string> lst = new List<string>();
 
-                        foreach (var xx in x)
+                        foreach (var initial in initials)
                         {
-                            lst.Add($"{tmp}{xx}XXXX");
+                            lst.Add($"{prefix}{initial}XXXX");
                         }
                         info = String.Join("、", lst);
                     }
