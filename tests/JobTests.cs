@@ -1,5 +1,5 @@
 /*
- * One test a job of shared/jobs.md, through AppPlugin as the host stand-in joins it, and the rules
+ * One test a job, through AppPlugin as the host stand-in joins it, and the rules
  * that collecting and the Options dialog rest on. Collecting runs against the OLX stand-in on 127.0.0.1.
  */
 using Obsalin;
@@ -44,7 +44,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J1_LoadShowsTheAccountsWorkingWindowAndName()
+    public void LoadShowsTheAccountsWorkingWindowAndName()
     {
         var plugin = new AppPlugin(new Account { Code = "OLX", Id = "7" }, new Form());
         Assert.Same(plugin.PluginForm(), plugin.PluginForm());
@@ -54,7 +54,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_StartCollectsEveryPageOfLeads()
+    public void StartCollectsEveryPageOfLeads()
     {
         var plugin = Plugin();
         plugin.Start().Wait();
@@ -67,7 +67,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_BlockedUrlNoPhoneAndOtherInitialsAreIgnored()
+    public void BlockedUrlNoPhoneAndOtherInitialsAreIgnored()
     {
         var plugin = Plugin();
         var cfg = plugin.FrmPlugin.Session.Cfg;
@@ -85,7 +85,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_LimitEndsTheRunAndAKnownAdIsUpdated()
+    public void LimitEndsTheRunAndAKnownAdIsUpdated()
     {
         var plugin = Plugin();
         var session = plugin.FrmPlugin.Session;
@@ -98,7 +98,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_UnreachableSiteFaultsTheHostsTask()
+    public void UnreachableSiteFaultsTheHostsTask()
     {
         var plugin = Plugin();
         Environment.SetEnvironmentVariable("OLX_URL", $"http://127.0.0.1:{FreePort()}");
@@ -106,7 +106,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_ResetCountZeroesAndShowsTheCounts()
+    public void ResetCountZeroesAndShowsTheCounts()
     {
         var plugin = Plugin();
         plugin.Start().Wait();
@@ -117,7 +117,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_StopClosesTheWindowAndEndsARunningCollection()
+    public void StopClosesTheWindowAndEndsARunningCollection()
     {
         var plugin = Plugin();
         plugin.FrmPlugin.Session.Cfg.IntervalListMin = 30;
@@ -130,7 +130,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_OptionsPreviewResetAndOkSaveEveryField()
+    public void OptionsPreviewResetAndOkSaveEveryField()
     {
         var session = new AppPlugin(new Account { Code = "OLX", Id = "7" }, new Form()).FrmPlugin.Session;
         using (var form = new FrmIxvoNexSetting(session))
@@ -162,7 +162,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_NewSessionHasDefaultsAndSetDataSwapsTheLists()
+    public void NewSessionHasDefaultsAndSetDataSwapsTheLists()
     {
         var session = new AppSession("OLX", "7", new AppSettings());
         Assert.Equal((1, 1, 10, false), (session.Page, session.ScrollKe, session.TargetLimit, session.IsStopScroll));
